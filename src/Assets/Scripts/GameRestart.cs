@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameRestart : MonoBehaviour
+{
+    public void ReStart()
+    {
+        GameManage.Instance.RestartGame();
+    }
+}
