@@ -110,4 +110,22 @@ public class EnemyTests : GameTest
         Assert.Equal(enemy.speedOri, enemy.speed);
     }
 
+    [Fact]
+    public void ASecondChaseGetsItsFullTenSecondsBeforeGivingUp()
+    {
+        Enemy enemy = Enemy;
+        enemy.speedUp = 20;
+        enemy.loudness = 0;
+        GameObject ring = new GameObject("ring", typeof(Collider2D)) { tag = "Loundness" };
+        ring.transform.position = new Vector3(6, 0, 0);
+        Level.Touch(ring, enemy.gameObject);
+        Level.Wait(8);
+        Assert.Equal("EnemyRangeTarget", State);
+        ring.transform.position = new Vector3(500, 0, 0);
+        Level.Touch(ring, enemy.gameObject);
+        Level.Wait(9.8f);
+        Assert.Equal("EnemyGoingToTarget", State);
+        Level.Wait(0.4f);
+        Assert.Equal("EnemyRangeTarget", State);
+    }
 }

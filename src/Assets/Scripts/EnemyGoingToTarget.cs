@@ -57,6 +57,7 @@ public class EnemyGoingToTarget : System_IState
         Enemy enemy = _gameObject.GetComponent<Enemy>();
         enemy.speed = enemy.speedOri;
         _timeUpGoing = 0;
+        _timeUpOuting = 0;
     }
 
     public string GetState()
