@@ -150,7 +150,7 @@ public static class Level
     {
         Collider2D colliderA = a.GetComponent<Collider2D>();
         Collider2D colliderB = b.GetComponent<Collider2D>();
-        if (colliderA.enabled && colliderB.enabled)
+        if (colliderA?.enabled == true && colliderB?.enabled == true)
         {
             b.SendMessage(message, colliderA);
             a.SendMessage(message, colliderB);
