@@ -15,21 +15,21 @@ public class LightRange : MonoBehaviour
             return _position;
         }
     }
-    Light2D _ligth2D;
+    Light2D _light2D;
     // Start is called before the first frame update
     void Start()
     {
-        _ligth2D = GetComponentInChildren<Light2D>();
+        _light2D = GetComponentInChildren<Light2D>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        ChangeThisPositon();
+        ChangeThisPosition();
         _Time += Time.deltaTime;
     }
 
-    void ChangeThisPositon()
+    void ChangeThisPosition()
     {
         _position = Player.Instance.transform.position;
         transform.position = _position;
@@ -39,8 +39,8 @@ public class LightRange : MonoBehaviour
     {
         if (_Time <= time)
         {
-            _ligth2D.pointLightInnerRadius -= Time.deltaTime;
-            _ligth2D.pointLightOuterRadius -= Time.deltaTime;
+            _light2D.pointLightInnerRadius -= Time.deltaTime;
+            _light2D.pointLightOuterRadius -= Time.deltaTime;
         }
     }
 }
