@@ -26,10 +26,10 @@ public class Loudness : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        LoundnessChangeRange();
+        LoudnessChangeRange();
     }
 
-    void LoundnessChangeRange()
+    void LoudnessChangeRange()
     {
         _time += Time.deltaTime;
         transform.localScale = transform.localScale * (1.0f + Time.deltaTime * 1.0f * loudnessTime);
